@@ -1,0 +1,33 @@
+using UnityEngine;
+using MoreMountains.Tools;
+
+namespace MoreMountains.InfiniteRunnerEngine{
+	/// <summary>
+	/// Adds points to the tricks score when a Crate enters, then removes itself.
+	/// </summary>
+	public class SimpleScore : MonoBehaviour {
+		public int score;
+		public bool showMessage;
+		public string message;
+		ChallengeManager cm;
+		public Sprite icon;
+
+		protected virtual void OnTriggerEnter2D(Collider2D other)
+		{
+			if (other.CompareTag ("Crate")) {
+				Destroy (this.gameObject);
+				cm = LevelManager.Instance.CurrentPlayableCharacters [0].GetComponent<ChallengeManager> ();
+				cm.tricks.score = cm.tricks.score + score;  
+				if (showMessage && message.Length>0) { // Add message
+					cm.NotificationWindow (message, 1f, icon);
+				}
+				// Exact equality: a score that jumps past amountToCollect never completes the
+				// challenge, unlike StuntScore's >=.
+				if (cm.tricks.amountToCollect == cm.tricks.score) {
+					cm.countChallengesCompleted ++;
+					cm.gameStatus ();
+				}
+			}
+		}
+	}
+}
