@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.Purchasing;
 using MoreMountains.Tools;
 using MoreMountains.InfiniteRunnerEngine;
 using EasyMobile;

@@ -7,6 +7,10 @@ namespace MoreMountains.Tools{
 	/// The direction field's value is passed as the iTween hash key, so it must turn into a key
 	/// iTween accepts.
 	/// </summary>
+	/// <summary>
+	/// The axis a trap moves along.
+	/// </summary>
+	public enum direction { x, y, z }
 	[Serializable]
 	public class TrapObject : MonoBehaviour
 	{
