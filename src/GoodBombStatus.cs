@@ -15,7 +15,7 @@ public class GoodBombStatus : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-	
+		runAction ();
 	}
 	protected virtual void OnTriggerEnter2D(Collider2D other)
 	{
