@@ -8,24 +8,6 @@ using Xunit;
 
 public class LevelTests : SceneTest
 {
-	/// <summary>An object whose trigger meets the player at the next frame.</summary>
-	protected static GameObject Touch (string name, string tag = "Untagged")
-	{
-		var go = new GameObject (name) { tag = tag };
-		Trigger (go, 0f);
-		Host.Frame ();
-		return go;
-	}
-
-	protected static T Touch<T> (string name = "Pickup") where T : Component
-	{
-		var go = new GameObject (name);
-		T script = go.AddComponent<T> ();
-		Trigger (go, 0f);
-		return script;
-	}
-
-	protected static IEnumerable<string> Notifications => UIManager.VisibleNotifications.Select (n => n.title);
 	static string TextHolder => GameObject.Find ("TextHolder").GetComponent<Text> ().text;
 
 	[Fact]

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using DoozyUI;
 using System.IO;
 using MoreMountains.InfiniteRunnerEngine;
 using SimpleSQL;
@@ -67,6 +69,24 @@ public abstract class SceneTest : IDisposable
 		player.AddComponent<BoxCollider2D> ();
 	}
 
+	/// <summary>An object whose trigger meets the player at the next frame.</summary>
+	protected static GameObject Touch (string name, string tag = "Untagged")
+	{
+		var go = new GameObject (name) { tag = tag };
+		Trigger (go, 0f);
+		Host.Frame ();
+		return go;
+	}
+
+	protected static T Touch<T> (string name = "Pickup") where T : Component
+	{
+		var go = new GameObject (name);
+		T script = go.AddComponent<T> ();
+		Trigger (go, 0f);
+		return script;
+	}
+
+	protected static IEnumerable<string> Notifications => UIManager.VisibleNotifications.Select (n => n.title);
 	protected void Sql (string sql, params object[] args) => db.Execute (sql, args);
 
 	protected static string LevelText => GUIManager.Instance.LevelText.text;

@@ -34,9 +34,7 @@ public class LTDescr
 		elapsed += dt;
 		float t = time > 0f ? Mathf.Clamp01 (elapsed / time) : 1f;
 		apply (Vector3.Lerp (start, to, t));
-		if (t < 1f) return false;
-		onComplete?.Invoke ();
-		return true;
+		return t >= 1f;
 	}
 }
 
@@ -87,9 +85,12 @@ public class LeanTween : MonoBehaviour
 	public static void pauseAll () { if (runner) runner.tweens.ForEach (t => t.paused = true); }
 	public static void resumeAll () { if (runner) runner.tweens.ForEach (t => t.paused = false); }
 
+	/// <summary>Moves every tween, then calls the completions of those that ended, in the order they were made.</summary>
 	void Update ()
 	{
-		foreach (LTDescr tween in tweens.ToList ())
-			if (tweens.Contains (tween) && tween.Tick (Time.deltaTime)) tweens.Remove (tween);
+		List<LTDescr> ended = tweens.Where (t => t.Tick (Time.deltaTime)).ToList ();
+		tweens.RemoveAll (ended.Contains);
+		foreach (LTDescr tween in ended)
+			if (tween.target) tween.onComplete?.Invoke ();
 	}
 }
