@@ -19,7 +19,6 @@ namespace UnityEngine
 		static string sceneToLoad;
 		static bool inFrame;
 		public static string SceneName { get; private set; }
-		public static readonly List<Exception> Errors = new List<Exception> ();
 		/// <summary>Raised by Reset, so that the stand-ins of other packages clear their own state.</summary>
 		public static event Action Resetting;
 
@@ -31,7 +30,6 @@ namespace UnityEngine
 			coroutines.Clear ();
 			scenes.Clear ();
 			doomed.Clear ();
-			Errors.Clear ();
 			Physics2D.contacts.Clear ();
 			sceneToLoad = SceneName = null;
 			inFrame = false;
@@ -135,11 +133,7 @@ namespace UnityEngine
 			c.Step ();
 		}
 
-		internal static void LogException (Exception e)
-		{
-			Errors.Add (e);
-			Console.Error.WriteLine (e);
-		}
+		internal static void LogException (Exception e) => Console.Error.WriteLine (e);
 
 		internal class Coroutine
 		{
