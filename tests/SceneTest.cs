@@ -70,9 +70,9 @@ public abstract class SceneTest : IDisposable
 	}
 
 	/// <summary>An object whose trigger meets the player at the next frame.</summary>
-	protected static GameObject Touch (string name, string tag = "Untagged")
+	protected static GameObject Touch (string name)
 	{
-		var go = new GameObject (name) { tag = tag };
+		var go = new GameObject (name);
 		Trigger (go, 0f);
 		Host.Frame ();
 		return go;
