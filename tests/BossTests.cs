@@ -48,6 +48,8 @@ public class BossTests : SceneTest
 			player.SendMessage ("spawnBomb");
 			player.SendMessage ("resetAnimation");
 			Assert.False (player.GetComponent<Animator> ().GetBool ("throw"));
+			Assert.InRange (GameObject.Find ("Bomb(Clone)_" + hit).GetComponent<Rigidbody2D> ().angularVelocity, 10f, 50f);
+			Assert.Equal (0f, player.GetComponent<Rigidbody2D> ().angularVelocity);
 			Host.Run (0.6f);
 			Assert.Equal (hit, challenges.hitPoints.score);
 			Assert.Equal (-0.5f * hit, boss.progessbar.transform.localPosition.x);

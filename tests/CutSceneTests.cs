@@ -67,7 +67,7 @@ public class CutSceneTests : SceneTest
 			var simple = Add<moveMafiaSimple> ("MafiaSimple");
 			(simple.go, simple.amount, simple.duration) = (Thing ("Mafia"), 2f, 1f);
 		});
-		Assert.InRange (end, 6.5f, 6.7f);
+		Assert.InRange (end, 5.5f, 5.7f);
 
 		GameObject car = null;
 		end = Exit (() => {
@@ -76,7 +76,7 @@ public class CutSceneTests : SceneTest
 			(vespa.amount, vespa.duration) = (2f, 1f);
 		});
 		Assert.Equal (LayerMask.NameToLayer ("IgnorePlayer"), car.layer);
-		Assert.InRange (end, 6.5f, 6.7f);
+		Assert.InRange (end, 5.5f, 5.7f);
 	}
 
 	[Fact]

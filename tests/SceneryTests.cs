@@ -24,10 +24,10 @@ public class SceneryTests : SceneTest
 		(load.waitTimeAmount, load.moveToX, load.time) = (1f, 10f, 1f);
 		Transform heli = Mover<HelicopterMove> ("Helicopter"), mafiaHeli = Mover<MafiaHelicopterMove> ("MafiaHelicopter");
 		Transform tilted = Mover<clampAngles> ("Tilted");
-		tilted.eulerAngles = new Vector3 (30f, 0f, 5f);
+		tilted.eulerAngles = new Vector3 (80f, 0f, 5f);
 		Host.Run (0.3f);
 		Assert.Equal (10f, rock.transform.position.y);
-		Assert.Equal (new Vector3 (1f, 0f, 5f), tilted.eulerAngles);
+		Assert.Equal (new Vector3 (45f, 0f, 5f), tilted.eulerAngles);
 
 		Trigger (traps.gameObject, 0f);
 		Host.Run (1.8f);

@@ -45,7 +45,7 @@ namespace MoreMountains.InfiniteRunnerEngine
 			
 			rb1 = bomb.GetComponent<RigidbodyInterface>();
 			rb1.AddForce(vect);
-			base.gameObject.GetComponent<Rigidbody2D>().AddTorque(UnityEngine.Random.Range(minTorque, maxTorque));
+			bomb.GetComponent<Rigidbody2D>().AddTorque(UnityEngine.Random.Range(minTorque, maxTorque));
 		}
 	
 		// Update is called once per frame

@@ -27,9 +27,7 @@ namespace MoreMountains.InfiniteRunnerEngine
 			// Loops forever, so runLevelChange is requested again every interval until the scene
 			// unloads.
 			while (true) {
-				// The wait uses amount, a distance, plus 3 seconds, not duration; amount 10 waits
-				// 13 seconds.
-				yield return new WaitForSeconds (amount + 3.0f);
+				yield return new WaitForSeconds (duration + 3.0f);
 				ChallengeManager cm = LevelManager.Instance.CurrentPlayableCharacters [0].GetComponent<ChallengeManager> ();
 				cm.runLevelChange ();
 			}

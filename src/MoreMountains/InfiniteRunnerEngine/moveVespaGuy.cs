@@ -32,9 +32,7 @@ namespace MoreMountains.InfiniteRunnerEngine
 		}
 		IEnumerator runlevel(){
 			while (true) {
-				// The delay is amount plus 3 seconds; amount 20 waits 23 seconds, and the loop
-				// repeats at that rate.
-				yield return new WaitForSeconds (amount + 3.0f);
+				yield return new WaitForSeconds (duration + 3.0f);
 				ChallengeManager cm = LevelManager.Instance.CurrentPlayableCharacters [0].GetComponent<ChallengeManager> ();
 				cm.runLevelChange ();
 			}

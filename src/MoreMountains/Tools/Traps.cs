@@ -4,13 +4,13 @@ using System.Collections.Generic;
 
 namespace MoreMountains.Tools{
 	/// <summary>
-	/// The direction field's value is passed as the iTween hash key, so it must turn into a key
-	/// iTween accepts.
-	/// </summary>
-	/// <summary>
 	/// The axis a trap moves along.
 	/// </summary>
 	public enum direction { x, y, z }
+	/// <summary>
+	/// The direction field's value is passed as the iTween hash key, so it must turn into a key
+	/// iTween accepts.
+	/// </summary>
 	[Serializable]
 	public class TrapObject : MonoBehaviour
 	{
