@@ -44,6 +44,7 @@ public class ChaseTests : SceneTest
 		Assert.True (Host.RunUntil (() => plane.direction == PlaneMovement.DirectionStatus.LeftToRight, 1.5f));
 		Assert.Equal ((-60f, new Vector3 (180f, 0f, 180f)), (plane.transform.position.x, plane.transform.eulerAngles));
 		Host.Run (0.6f);
+		Assert.InRange (plane.transform.position.x, -30f, -20f);
 		Assert.Equal (1, Copies ("BombLR(Clone)"));
 		GameObject first = GameObject.FindGameObjectsWithTag ("Untagged").First (g => g.name == "BombRL(Clone)");
 		Assert.True (Host.RunUntil (() => first.GetComponent<MovingObject> ().enabled, 1.5f));

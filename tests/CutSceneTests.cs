@@ -47,12 +47,19 @@ public class CutSceneTests : SceneTest
 		// 3 s ape, 3 s helicopter, 0.5 s drop, 0.5 s back, 1 s player, 1.5 s wait.
 		Assert.InRange (end, 9.4f, 9.7f);
 
+		PlaneMovement plane = null;
 		end = Exit (() => {
-			var plane = Thing ("Plane", 30f, 20f).AddComponent<PlaneMovement> ();
+			// A helicopter already flies (LeanTween runs) when the plane comes in.
+			Thing ("Helicopter").AddComponent<HelicopterMove> ();
+			Host.Frame ();
+			plane = Thing ("Plane", 30f, 20f).AddComponent<PlaneMovement> ();
 			(plane.minTimeMissle, plane.maxTimeMissle) = (100f, 100f);
 			Add<planeDive> ("Dive").plane = plane.gameObject;
 		});
 		Assert.InRange (end, 2.3f, 2.5f);
+		// On its way from (30, 20) to (-60, -40), the vibrate going on beside it.
+		Assert.InRange (plane.transform.position.x, -50f, -30f);
+		Assert.InRange (plane.transform.position.y, -35f, -20f);
 
 		Spawner cracks = null, noCracks = null;
 		end = Exit (() => {

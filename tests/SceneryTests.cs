@@ -32,12 +32,12 @@ public class SceneryTests : SceneTest
 		Trigger (traps.gameObject, 0f);
 		Host.Run (1.8f);
 		Assert.Equal (5f, rock.transform.position.y);
-		Assert.Equal (4f, once.transform.position.x);
+		Assert.Equal (4f, once.transform.position.x, 3);
 		Assert.Equal (10f, load.transform.position.x, 2);
 		Assert.True (Host.RunUntil (() => shake.position.y > 0.29f, 0.4f));
 		Assert.True (Host.RunUntil (() => shake.position.y < 0.01f, 0.4f));
-		Assert.True (Host.RunUntil (() => swing.position.x == -5f, 15f));
-		Assert.True (Host.RunUntil (() => swing.position.x == 0f, 16f));
+		Assert.True (Host.RunUntil (() => System.Math.Abs (swing.position.x + 5f) < 1e-3f, 15f));
+		Assert.True (Host.RunUntil (() => System.Math.Abs (swing.position.x) < 1e-3f, 16f));
 		Assert.True (Host.RunUntil (() => heli.position.x == -35f, 27f));
 		Assert.True (Host.RunUntil (() => heli.position.x == 25f, 14f));
 		Assert.True (Host.RunUntil (() => mafiaHeli.position.x == -60f, 21f));

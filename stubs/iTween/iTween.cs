@@ -1,13 +1,14 @@
 // Stand-in for the iTween package (not its code): each tween is a component on the object it
-// moves, running frame by frame from where the object is when the tween is made.
+// moves, running frame by frame. MoveTo runs from where the object is when the tween is made;
+// MoveBy, MoveAdd and RotateAdd add each frame's step to wherever the object now is.
 using System;
 using System.Collections;
 using UnityEngine;
 
 public class iTween : MonoBehaviour
 {
-	Vector3 from, to;
-	bool rotate, spring, pingPong;
+	Vector3 from, to, applied;
+	bool rotate, relative, spring, pingPong;
 	float time, elapsed;
 	GameObject completeTarget;
 	string onComplete;
@@ -28,10 +29,10 @@ public class iTween : MonoBehaviour
 	static void Launch (GameObject target, Hashtable args, bool rotate, bool relative)
 	{
 		var tween = target.AddComponent<iTween> ();
-		tween.rotate = rotate;
-		tween.from = rotate ? target.transform.eulerAngles : target.transform.position;
+		(tween.rotate, tween.relative) = (rotate, relative);
+		tween.from = relative ? Vector3.zero : target.transform.position;
 		Vector3 delta = new Vector3 (Value (args, "x"), Value (args, "y"), Value (args, "z"));
-		tween.to = relative ? tween.from + delta : new Vector3 (args.ContainsKey ("x") ? delta.x : tween.from.x,
+		tween.to = relative ? delta : new Vector3 (args.ContainsKey ("x") ? delta.x : tween.from.x,
 			args.ContainsKey ("y") ? delta.y : tween.from.y, args.ContainsKey ("z") ? delta.z : tween.from.z);
 		tween.time = args.ContainsKey ("time") ? Value (args, "time") : 1f;
 		tween.spring = (args["easeType"] as string) == "spring";
@@ -53,6 +54,7 @@ public class iTween : MonoBehaviour
 		elapsed += dt;
 		float t = time > 0f ? Mathf.Clamp01 (elapsed / time) : 1f;
 		Vector3 v = from + (to - from) * Ease (t);
+		if (relative) (v, applied) = ((rotate ? transform.eulerAngles : transform.position) + v - applied, v);
 		if (rotate) transform.eulerAngles = v; else transform.position = v;
 		if (t < 1f) return;
 		if (pingPong) {
