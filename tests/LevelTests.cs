@@ -83,7 +83,14 @@ public class LevelTests : SceneTest
 		Assert.Equal (30f, LevelManager.Instance.Speed);
 		Assert.Equal (1, player.GetComponent<SpriteManager> ().currentFrame);
 		Assert.False (boost);
-		Host.Run (1f);
+		Host.Run (0.3f);
+		var overlapping = Touch<TempSpeedUp> ("Second");
+		(overlapping.speedUpAmount, overlapping.speedUpDuration) = (1.5f, 1f);
+		Host.Frame ();
+		Assert.Equal (45f, LevelManager.Instance.Speed);
+		Host.Run (0.7f);
+		Assert.Equal (22.5f, LevelManager.Instance.Speed);
+		Host.Run (0.3f);
 		Assert.Equal (15f, LevelManager.Instance.Speed);
 		Assert.Equal (policeX, police.transform.position.x);
 		Host.Run (1.1f);

@@ -24,17 +24,17 @@ namespace MoreMountains.InfiniteRunnerEngine
 
 		public void AddSpeed (float speedAdded) => Speed = System.Math.Min (Speed + speedAdded, MaximumSpeed);
 
+		/// <summary>The multiplier undoes itself when its time is up, so overlapping boosts end at the speed before them.</summary>
 		public void TemporarilyMultiplySpeed (float factor, float duration)
 		{
-			float before = Speed;
 			Speed = Speed * factor;
-			StartCoroutine (RestoreSpeed (before, duration));
+			StartCoroutine (RestoreSpeed (factor, duration));
 		}
 
-		IEnumerator RestoreSpeed (float before, float duration)
+		IEnumerator RestoreSpeed (float factor, float duration)
 		{
 			yield return new WaitForSeconds (duration);
-			Speed = before;
+			Speed = Speed / factor;
 		}
 
 		public void GotoLevel (string levelName) => LoadingSceneManager.LoadScene (levelName);
