@@ -56,6 +56,10 @@ public class StoreTests : SceneTest
 		Assert.Equal (("level", 0.5f, true, true), (level[0].clip.name, level[0].volume, level[0].loop, level[0].music));
 		Assert.Equal (("horn", 0.8f, false), (level[1].clip.name, level[1].volume, level[1].music));
 		Assert.Equal (("siren", 0.7f, false, true), (level[2].clip.name, level[2].volume, level[2].loop, level[2].persist));
+
+		Host.RegisterScene ("Settings", () => { });
+		UnityEngine.SceneManagement.SceneManager.LoadScene ("Settings");
+		Assert.Equal (new[] { "theme", "siren" }, SoundManager.Playing.Select (a => a.clip.name));
 	}
 
 	void Upgraded ()

@@ -1,5 +1,5 @@
 // Stand-in for EazyTools' SoundManager (not its code). There is no audio device here: it keeps
-// what is playing, so that a run can see it.
+// what is playing, so that a run can see it; what is not persistent ends when a scene loads.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -20,10 +20,14 @@ namespace EazyTools.SoundManager
 		static readonly List<Audio> playing = new List<Audio> ();
 		static int lastID;
 
-		static SoundManager () => Host.Resetting += () => {
-			playing.Clear ();
-			globalVolume = globalMusicVolume = globalSoundsVolume = 1f;
-		};
+		static SoundManager ()
+		{
+			Host.Resetting += () => {
+				playing.Clear ();
+				globalVolume = globalMusicVolume = globalSoundsVolume = 1f;
+			};
+			Host.SceneLoading += () => playing.RemoveAll (a => !a.persist);
+		}
 
 		/// <summary>What plays now, oldest first.</summary>
 		public static IReadOnlyList<Audio> Playing => playing;

@@ -21,6 +21,8 @@ namespace UnityEngine
 		public static string SceneName { get; private set; }
 		/// <summary>Raised by Reset, so that the stand-ins of other packages clear their own state.</summary>
 		public static event Action Resetting;
+		/// <summary>Raised when a scene loads, after the last scene's objects are gone.</summary>
+		public static event Action SceneLoading;
 
 		/// <summary>Clears every object, scene, coroutine and clock, for the next test.</summary>
 		public static void Reset ()
@@ -88,6 +90,7 @@ namespace UnityEngine
 			sceneToLoad = null;
 			foreach (GameObject g in scene.Where (g => !g.transform.parent && !g.persistent).ToList ()) DestroyNow (g);
 			SceneName = name;
+			SceneLoading?.Invoke ();
 			scenes[name] ();
 		}
 
