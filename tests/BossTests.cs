@@ -1,3 +1,4 @@
+using System.Linq;
 using MoreMountains.InfiniteRunnerEngine;
 using UnityEngine;
 using Xunit;
@@ -34,7 +35,7 @@ public class BossTests : SceneTest
 		(thrower.minX, thrower.maxX, thrower.minY, thrower.maxY) = (10f, 10f, 0f, 0f);
 		thrower.bombPrefab = Body (Host.Prefab ("Bomb"), "Bomb");
 		var fuse = thrower.bombPrefab.AddComponent<explode> ();
-		(fuse.minTime, fuse.maxTime) = (0.2f, 0.2f);
+		(fuse.minTime, fuse.maxTime, fuse.explosion) = (0.2f, 0.2f, new AudioClip { name = "boom" });
 		var boss = Add<enemyDamage> ("Mafia", "Mafia");
 		Trigger (boss.gameObject, 5f, 3.2f);
 		(boss.progessbar, boss.fire, boss.fireScale) = (new GameObject ("Bar"), new GameObject ("Fire"), 0.5f);
@@ -60,6 +61,7 @@ public class BossTests : SceneTest
 		Assert.Equal ("1 of 3 challenges completed", LevelText);
 		Host.Run (1f);
 		Assert.True (boss.transform.position.x < 5f);
+		Assert.Equal (4, EazyTools.SoundManager.SoundManager.Playing.Count (a => a.clip.name == "boom"));
 
 		GameObject bomb = GameObject.Find ("Bomb(Clone)_2");
 		Assert.True (bomb.GetComponent<explode> ().isExploding);

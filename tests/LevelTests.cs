@@ -16,6 +16,8 @@ public class LevelTests : SceneTest
 		LevelScene (1);
 		Host.RegisterScene ("Map", () => new GameObject ("MapRoot"));
 		var distance = new GameObject ("Distance") { tag = "DistanceUI" };
+		Sql ("INSERT INTO ChallengeTypes (id, name, uiText, visibleChallange) VALUES (11, 'Jumps', 'Jumps: ', 1)");
+		Sql ("INSERT INTO Challenges (level_id, challengeTypeID, amountToCollect) VALUES (1, 11, 0)");
 		Host.Frame ();
 		Assert.Equal ("0 of 2 challenges completed", LevelText);
 
@@ -92,8 +94,9 @@ public class LevelTests : SceneTest
 		Assert.Equal (22.5f, LevelManager.Instance.Speed);
 		Host.Run (0.3f);
 		Assert.Equal (15f, LevelManager.Instance.Speed);
+		Host.Run (0.8f);
 		Assert.Equal (policeX, police.transform.position.x);
-		Host.Run (1.1f);
+		Host.Run (0.3f);
 		Assert.True (police.transform.position.x > policeX);
 
 		var ramp = Touch<SpeedUp> ("Ramp");
@@ -151,22 +154,23 @@ public class LevelTests : SceneTest
 		Sql ("INSERT INTO ChallengeTypes (id, name, uiText, visibleChallange) VALUES (16, 'Tricks', 'Tricks: ', 1)");
 		Sql ("INSERT INTO Challenges (level_id, challengeTypeID, amountToCollect) VALUES (1, 16, 10)");
 		var target = Add<SimpleScore> ("Target");
-		(target.score, target.showMessage, target.message) = (4, true, "Bullseye!");
+		(target.score, target.showMessage, target.message) = (11, true, "Bullseye!");
 		Trigger (target.gameObject, 30f);
 		Host.Frame ();
 		Trigger (new GameObject ("Crate") { tag = "Crate" }, 30f);
 		Host.Frame ();
 		Assert.False (target);
-		Assert.Equal (4, challenges.tricks.score);
+		Assert.Equal (11, challenges.tricks.score);
 		Assert.Contains ("Bullseye!", Notifications);
+		Assert.Equal ("1 of 3 challenges completed", LevelText);
 
 		var stunt = Touch<StuntScore> ();
 		stunt.score = 7;
 		Host.Frame ();
-		Assert.Equal (4, challenges.tricks.score);
+		Assert.Equal (11, challenges.tricks.score);
 		stunt.transform.position = new Vector3 (0f, 50f);
 		Host.Frame ();
-		Assert.Equal (11, challenges.tricks.score);
+		Assert.Equal (18, challenges.tricks.score);
 		Assert.Equal ("1 of 3 challenges completed", LevelText);
 	}
 }

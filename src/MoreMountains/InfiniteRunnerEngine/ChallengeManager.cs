@@ -278,10 +278,9 @@ namespace MoreMountains.InfiniteRunnerEngine
 				setFrame ();
 			}
 			if (jumps != null) {
-				if (coin != null) {
+				// A double jump spent since the last frame costs doubleJumpMinCoins coins, floored at 0.
+				if (coin != null && jumps.score < doubleJumpScore) {
 					int init;
-					// Runs every frame: each frame removes doubleJumpMinCoins from the coin score,
-					// floored at 0.
 					init = coin.score - doubleJumpMinCoins;
 					if (init >= 0) {
 						coin.score = init;

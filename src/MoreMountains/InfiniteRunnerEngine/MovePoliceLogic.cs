@@ -42,6 +42,7 @@ namespace MoreMountains.InfiniteRunnerEngine {
 		public void pauseMovement(float time)
 		{
 			LeanTween.pauseAll();
+			StopAllCoroutines();
 			IEnumerator cor = this.wait(time);
 			StartCoroutine(cor);
 			

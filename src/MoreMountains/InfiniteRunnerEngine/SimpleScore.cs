@@ -21,9 +21,8 @@ namespace MoreMountains.InfiniteRunnerEngine{
 				if (showMessage && message.Length>0) { // Add message
 					cm.NotificationWindow (message, 1f, icon);
 				}
-				// Exact equality: a score that jumps past amountToCollect never completes the
-				// challenge, unlike StuntScore's >=.
-				if (cm.tricks.amountToCollect == cm.tricks.score) {
+				// Counts once, when this score reaches or passes amountToCollect.
+				if (cm.tricks.score >= cm.tricks.amountToCollect && cm.tricks.score - score < cm.tricks.amountToCollect) {
 					cm.countChallengesCompleted ++;
 					cm.gameStatus ();
 				}

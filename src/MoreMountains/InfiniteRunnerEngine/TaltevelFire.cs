@@ -53,11 +53,12 @@ namespace MoreMountains.InfiniteRunnerEngine
 		void Update ()
 		{
 			if (GameManager.Instance.Status == GameManager.GameStatus.GameOver) {
-				// Runs every frame after game over, so the callback action repeats; a
-				// CallBackManager object must exist.
+				// Runs once at game over, then this component stops updating; a CallBackManager
+				// object must exist.
 				StopCoroutine (coroutine);
 				callBackManager cbm = GameObject.Find ("CallBackManager").GetComponent<callBackManager> ();
 				cbm.runAction ();
+				enabled = false;
 			}
 		}
 	}

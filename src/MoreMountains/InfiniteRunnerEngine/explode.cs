@@ -48,14 +48,16 @@ namespace MoreMountains.InfiniteRunnerEngine{
 		}
 		private IEnumerator waitSpeed(float waitTime)
 		{
-			// After the first explosion the loop triggers again every waitTime seconds.
+			// Explodes once, unless the bomb has already exploded.
 			while(true)
 			{
 				yield return new WaitForSeconds (waitTime);
+				if (isExploding) yield break;
 				isExploding = true;
 				animator.SetBool ("explode",true);
-				// Unlike the trigger path, this plays without a null check on the clip.
-				int sfxInt = SoundManager.PlaySound (explosion);
+				if (explosion != null){
+					int sfxInt = SoundManager.PlaySound (explosion);
+				}
 			}
 		}
 		/// <summary>

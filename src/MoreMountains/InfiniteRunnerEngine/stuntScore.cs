@@ -19,9 +19,8 @@ namespace MoreMountains.InfiniteRunnerEngine{
 				if (showMessage && message.Length>0) { // Add message
 					cm.NotificationWindow (message, 1f, icon);
 				}
-				// Uses >= so overshooting the target still counts, but every later exit counts
-				// again.
-				if (cm.tricks.score >= cm.tricks.amountToCollect) {
+				// Counts once, when this score reaches or passes amountToCollect.
+				if (cm.tricks.score >= cm.tricks.amountToCollect && cm.tricks.score - score < cm.tricks.amountToCollect) {
 					cm.countChallengesCompleted ++;
 					cm.gameStatus ();
 				}
