@@ -15,7 +15,7 @@ public class LevelSoundManager : MonoBehaviour
 	}
 	void PlayMusic(int index)
 	{
-		backgroundMusicID = EazyTools.SoundManager.SoundManager.PlayMusic(audio, EazyTools.SoundManager.SoundManager.globalVolume, true, persist);
+		backgroundMusicID = EazyTools.SoundManager.SoundManager.PlayMusic(audio, EazyTools.SoundManager.SoundManager.globalVolume, loop, persist);
 
 	}
 	

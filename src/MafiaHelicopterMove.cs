@@ -23,7 +23,8 @@ public class MafiaHelicopterMove : MonoBehaviour
 		ltrID = LeanTween.move (gameObject, new Vector3 (60f , gameObject.transform.position.y, 0f), waitTime).setOnComplete (rightToLeft).id;
 	}
 	public void stopTweens(){
-		LeanTween.cancelAll();
+		LeanTween.cancel(ltrID);
+		LeanTween.cancel(rtlID);
 	}
 
 	// Update is called once per frame

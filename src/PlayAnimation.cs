@@ -34,6 +34,7 @@ public class PlayAnimation : MonoBehaviour
 	public void fireEvent(){
 		animator.SetBool (animationParameter, false);
 		randomTime = UnityEngine.Random.Range(minWaitTime, maxWaitTime);
+		StopAllCoroutines();
 		coroutine = wait(randomTime);
 		StartCoroutine(coroutine);
 

@@ -23,7 +23,7 @@ public class StoreTests : SceneTest
 		(settings.defaultMusic, settings.defaultSound) = (new AudioClip { name = "theme" }, new AudioClip { name = "click" });
 		Host.Frame ();
 		Assert.Equal ((0.4f, 0.8f), (SoundManager.globalMusicVolume, SoundManager.globalSoundsVolume));
-		Assert.Equal (("theme", 0.4f, false, true), (Last.clip.name, Last.volume, Last.loop, Last.persist));
+		Assert.Equal (("theme", 0.4f, true, true), (Last.clip.name, Last.volume, Last.loop, Last.persist));
 		Assert.True (settings.onMusic.gameObject.activeSelf && !settings.offMusic.gameObject.activeSelf);
 		Assert.True (settings.onEffects.gameObject.activeSelf && !settings.offEffects.gameObject.activeSelf);
 
@@ -53,7 +53,7 @@ public class StoreTests : SceneTest
 			(new AudioClip { name = "level" }, new AudioClip { name = "horn" }, new AudioClip { name = "siren" });
 		Host.Frame ();
 		Audio[] level = SoundManager.Playing.Skip (2).ToArray ();
-		Assert.Equal (("level", 0.5f, true, true), (level[0].clip.name, level[0].volume, level[0].loop, level[0].music));
+		Assert.Equal (("level", 0.5f, false, true), (level[0].clip.name, level[0].volume, level[0].loop, level[0].music));
 		Assert.Equal (("horn", 0.8f, false), (level[1].clip.name, level[1].volume, level[1].music));
 		Assert.Equal (("siren", 0.7f, false, true), (level[2].clip.name, level[2].volume, level[2].loop, level[2].persist));
 

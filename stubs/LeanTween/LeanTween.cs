@@ -81,6 +81,7 @@ public class LeanTween : MonoBehaviour
 		gameObject.transform.position = p;
 	}
 
+	public static void cancel (int id) { if (runner) runner.tweens.RemoveAll (t => t.id == id); }
 	public static void cancelAll () { if (runner) runner.tweens.Clear (); }
 	public static void pauseAll () { if (runner) runner.tweens.ForEach (t => t.paused = true); }
 	public static void resumeAll () { if (runner) runner.tweens.ForEach (t => t.paused = false); }

@@ -62,9 +62,7 @@ namespace MoreMountains.InfiniteRunnerEngine
 
 		private void runActionFour(){
 			taltevelSprite.sprite = taltevelImage;
-			// This completion calls step two again, so the helicopter move and Taltevel's drop can
-			// repeat after step four.
-			LeanTween.move (ape, new Vector2(ape.transform.position.x + 30.0f, ape.transform.position.y), 0.5f).setOnComplete (runActionTwo);
+			LeanTween.move (ape, new Vector2(ape.transform.position.x + 30.0f, ape.transform.position.y), 0.5f);
 			LeanTween.move (Taltevel, new Vector2 (Taltevel.transform.position.x + 30, ape.transform.position.y), 0.5f).setOnComplete (runActionFive);
 		}
 

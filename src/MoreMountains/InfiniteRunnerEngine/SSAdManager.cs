@@ -75,8 +75,8 @@ namespace MoreMountains.InfiniteRunnerEngine
 				if(adIsReady)
 				{
 				AdManager.ShowInterstitialAd ();
-				}
 				updateAdTime ();
+				}
 			}
 
 			

@@ -34,7 +34,7 @@ namespace MoreMountains.InfiniteRunnerEngine
 				// The returned ID is kept so the playing track can be referred to later.
 				backgroundMusicID = SoundManager.PlayMusic(defaultMusic
 					,SoundManager.globalMusicVolume
-					,loop: false
+					,loop: true
 					,persistent: true);
 				onMusic.transform.gameObject.SetActive (true);
 				offMusic.transform.gameObject.SetActive (false);
@@ -85,7 +85,7 @@ namespace MoreMountains.InfiniteRunnerEngine
 				SoundManager.globalMusicVolume = 0.4f;
 				backgroundMusicID = SoundManager.PlayMusic(defaultMusic
 					,SoundManager.globalMusicVolume
-					,loop: false
+					,loop: true
 					,persistent: true);
 				sql = "UPDATE GameSettings SET music = " + 1 + "";
 				dbManager.Execute(sql);
