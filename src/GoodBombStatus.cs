@@ -21,7 +21,7 @@ public class GoodBombStatus : MonoBehaviour
 	{
 		if (other.CompareTag ("BadBomb") || other.CompareTag ("Mafia") || other.gameObject.layer == 8) {
 
-			Animator badBombAnimator = base.gameObject.GetComponent<Animator> ();
+			Animator badBombAnimator = gameObject.GetComponent<Animator> ();
 			badBombAnimator.speed = 5f;
 			badBombAnimator.SetBool ("explode", true);
 			if(explosion)

@@ -69,12 +69,12 @@ public class PlaneMovement : MonoBehaviour
 	void spawnMissle(){
 		GameObject missle;
 		if (rightLeft == true) {
-			missle = (GameObject)Instantiate (misslePrefabRL);
+			missle = Instantiate (misslePrefabRL);
 		} else {
-			missle = (GameObject)Instantiate (misslePrefabLR);
+			missle = Instantiate (misslePrefabLR);
 		}
 			
-		missle.transform.position = new Vector3 (base.gameObject.transform.position.x, base.gameObject.transform.position.y, 0f);
+		missle.transform.position = new Vector3 (gameObject.transform.position.x, gameObject.transform.position.y, 0f);
 
 	}
 	// Update is called once per frame

@@ -23,7 +23,7 @@ namespace MoreMountains.InfiniteRunnerEngine{
 					sm.setAnimation(1);
 				}
 				// Z rotation in degrees from 0 to 360; its negative goes to jumper.rotate.
-				float rotation = (float)transform.rotation.eulerAngles.z;
+				float rotation = transform.rotation.eulerAngles.z;
 				jumper = other.GetComponent<Jumper> ();
 				_rigidbodyInterface = other.GetComponent<RigidbodyInterface> ();
 				_rigidbodyInterface.AddForce (Vector3.right * 3f); 

@@ -36,7 +36,7 @@ namespace MoreMountains.InfiniteRunnerEngine
 		}
 
 		void spawnMissle(){			
-			GameObject go = GameObject.Instantiate (misslePrefab) as GameObject;
+			GameObject go = GameObject.Instantiate (misslePrefab);
 			// The default min and max are equal, giving a fixed force of (1,1) unless changed.
 			Vector3 forceAmount = new Vector3 (Random.Range (minX, maxX), Random.Range (minY, maxY), 0);
 			go.transform.position = new Vector3(gameObject.transform.position.x + offsetX,gameObject.transform.position.y + offsetY,0);

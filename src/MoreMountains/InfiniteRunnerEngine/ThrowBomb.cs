@@ -30,18 +30,18 @@ namespace MoreMountains.InfiniteRunnerEngine
 		}
 		public void resetAnimation()
 		{
-			base.gameObject.GetComponent<Animator>().SetBool("throw", false);
+			gameObject.GetComponent<Animator>().SetBool("throw", false);
 			LevelManager.Instance.CurrentPlayableCharacters[0].GetComponent<Jumper>().ResetPosition();
 		}
 		public void spawnBomb()
 		{
 			bombsThrown += 1;
-			GameObject bomb = (GameObject)Instantiate(bombPrefab);
+			GameObject bomb = Instantiate(bombPrefab);
 			bomb.name = bomb.name + "_" + bombsThrown;
 			RigidbodyInterface rb1;
 			Vector3 vect = new Vector3(UnityEngine.Random.Range(minX, maxX), UnityEngine.Random.Range(minY, maxY), 0f);
 			
-			bomb.transform.position = new Vector3(base.gameObject.transform.position.x - 0.5f, base.gameObject.transform.position.y + 3.2f, 0f);
+			bomb.transform.position = new Vector3(gameObject.transform.position.x - 0.5f, gameObject.transform.position.y + 3.2f, 0f);
 			
 			rb1 = bomb.GetComponent<RigidbodyInterface>();
 			rb1.AddForce(vect);

@@ -14,7 +14,7 @@ namespace MoreMountains.InfiniteRunnerEngine{
 		}
 		public void spawnBazookaMissle() {
 			misslesLauched++;
-			GameObject go = (GameObject)Instantiate (missle);
+			GameObject go = Instantiate (missle);
 			// The counter makes each missile name unique, which enemyDamage's repeat check relies
 			// on.
 			go.name = "missle_"+misslesLauched;
