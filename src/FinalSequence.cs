@@ -11,7 +11,7 @@ public class FinalSequence : MonoBehaviour {
 	public AudioClip shipHorn;
 	// Use this for initialization
 	void Start () {
-		int n = EazyTools.SoundManager.SoundManager.PlaySound(shipHorn);
+		EazyTools.SoundManager.SoundManager.PlaySound(shipHorn);
 		LeanTween.move (ship, new Vector2 (ship.transform.position.x + 60.0f, ship.transform.position.y), 15.0f);
 		LeanTween.delayedCall (vespaGuy, 3.0f, () => {
 			LeanTween.move(vespaGuy, new Vector2(vespaGuy.transform.position.x + 30.0f, vespaGuy.transform.position.y), 0.5f).setOnComplete(runAction);

@@ -26,7 +26,7 @@ public class GoodBombStatus : MonoBehaviour
 			badBombAnimator.SetBool ("explode", true);
 			if(explosion)
 			{
-				int soundID = EazyTools.SoundManager.SoundManager.PlaySound(explosion);
+				EazyTools.SoundManager.SoundManager.PlaySound(explosion);
 			}
 			
 		}

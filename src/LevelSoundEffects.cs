@@ -11,7 +11,7 @@ public class LevelSoundEffects : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		int soundID = EazyTools.SoundManager.SoundManager.PlaySound(soundEffect, EazyTools.SoundManager.SoundManager.globalSoundsVolume);
+		EazyTools.SoundManager.SoundManager.PlaySound(soundEffect, EazyTools.SoundManager.SoundManager.globalSoundsVolume);
 
 	}
 

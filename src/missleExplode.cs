@@ -17,14 +17,14 @@ public class missleExplode : MonoBehaviour
 			gameObject.GetComponent<Animator>().SetBool("explode", true);
 			if(explosion)
 			{
-				int soundID = EazyTools.SoundManager.SoundManager.PlaySound(explosion);
+				EazyTools.SoundManager.SoundManager.PlaySound(explosion);
 			}
 		}
 		if (other.CompareTag ("GoodBomb")) {
 			gameObject.GetComponent<Animator>().SetBool("explode", true);
 			if(explosion)
 			{
-				int soundID = EazyTools.SoundManager.SoundManager.PlaySound(explosion);
+				EazyTools.SoundManager.SoundManager.PlaySound(explosion);
 			}
 
 		}

@@ -130,7 +130,7 @@ namespace MoreMountains.InfiniteRunnerEngine
 				//objects pulled from the DB for each level.
 
 				challenge.score++;
-				int n = EazyTools.SoundManager.SoundManager.PlaySound(scoreIncrement);
+				EazyTools.SoundManager.SoundManager.PlaySound(scoreIncrement);
 			// check if the competion amount matches the score
 				if(challenge.amountToCollect == challenge.score){
 					countChallengesCompleted = countChallengesCompleted + 1;
@@ -161,8 +161,7 @@ namespace MoreMountains.InfiniteRunnerEngine
 
 
 				//since the challenges are complete don't show the distance.
-				GameObject[] distance;
-				distance = GameObject.FindGameObjectsWithTag ("DistanceUI");
+				GameObject[] distance = GameObject.FindGameObjectsWithTag ("DistanceUI");
 				foreach (GameObject g in distance) {
 					g.SetActive (false);
 				}
@@ -172,7 +171,7 @@ namespace MoreMountains.InfiniteRunnerEngine
 				// Marks the next level completed, which is what unlocks it.
 				dbManager.Execute(query, level[0].nextLevelID);
 				// once complete of the level play success
-				int n = EazyTools.SoundManager.SoundManager.PlaySound(success);
+				EazyTools.SoundManager.SoundManager.PlaySound(success);
 				GUIManager.Instance.LevelText.text = "Next chapter unlocked";
 				NotificationWindow ("Next chapter unlocked! Avanti!",1.0f,iconLevelComplete);
 				// With no callback manager in the scene the level changes directly; otherwise it
@@ -217,9 +216,7 @@ namespace MoreMountains.InfiniteRunnerEngine
 			} else {
 				tempamt = 0;
 			}
-			int init;
-			init = tempamt;
-			if (init <= 0) {
+			if (tempamt <= 0) {
 				temp2.score = 0;
 			} else {
 				temp2.score = tempamt;
@@ -280,11 +277,10 @@ namespace MoreMountains.InfiniteRunnerEngine
 			if (jumps != null) {
 				// A double jump spent since the last frame costs doubleJumpMinCoins coins, floored at 0.
 				if (coin != null && jumps.score < doubleJumpScore) {
-					int init;
-					init = coin.score - doubleJumpMinCoins;
-					if (init >= 0) {
-						coin.score = init;
-					} else if (init < 0) {
+					int coinsLeft = coin.score - doubleJumpMinCoins;
+					if (coinsLeft >= 0) {
+						coin.score = coinsLeft;
+					} else if (coinsLeft < 0) {
 						coin.score = 0;
 					}
 				}

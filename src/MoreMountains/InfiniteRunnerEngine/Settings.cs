@@ -112,7 +112,7 @@ namespace MoreMountains.InfiniteRunnerEngine
 					offEffects.transform.gameObject.SetActive(false);
 					SoundManager.globalSoundsVolume = 0.8f;
 				// Plays the default sound once as audible feedback that effects are back on.
-				int sfxInt = SoundManager.PlaySound (defaultSound, SoundManager.globalSoundsVolume);
+				SoundManager.PlaySound (defaultSound, SoundManager.globalSoundsVolume);
 					sql = "UPDATE GameSettings SET sounds = " + 1 + "";
 					dbManager.Execute(sql);
 			}

@@ -29,7 +29,7 @@ namespace MoreMountains.InfiniteRunnerEngine
 				gameObject.GetComponent<RigidbodyInterface> ().Velocity = Vector3.zero;
 				this.gameObject.GetComponent<Animator> ().SetBool ("explode", true);
 				if (explosion != null){
-					int sfxInt = SoundManager.PlaySound (explosion);
+					SoundManager.PlaySound (explosion);
 				}
 			}
 
@@ -38,7 +38,7 @@ namespace MoreMountains.InfiniteRunnerEngine
 				gameObject.GetComponent<RigidbodyInterface> ().Velocity = Vector3.zero;
 				this.gameObject.GetComponent<Animator> ().SetBool ("explode", true);
 				if (explosion != null){
-					int sfxInt = SoundManager.PlaySound (explosion);
+					SoundManager.PlaySound (explosion);
 				}
 			}
 			if(goodbomb && other.CompareTag("GoodBomb"))
@@ -46,7 +46,7 @@ namespace MoreMountains.InfiniteRunnerEngine
 				gameObject.GetComponent<RigidbodyInterface> ().Velocity = Vector3.zero;
 				this.gameObject.GetComponent<Animator> ().SetBool ("explode", true);
 				if (explosion != null){
-					int sfxInt = SoundManager.PlaySound (explosion);
+					SoundManager.PlaySound (explosion);
 				}
 			}
 
@@ -55,7 +55,7 @@ namespace MoreMountains.InfiniteRunnerEngine
 				gameObject.GetComponent<RigidbodyInterface> ().Velocity = Vector3.zero;
 				this.gameObject.GetComponent<Animator> ().SetBool ("explode", true);
 				if (explosion != null){
-					int sfxInt = SoundManager.PlaySound (explosion);
+					SoundManager.PlaySound (explosion);
 				}
 			}
 
@@ -64,7 +64,7 @@ namespace MoreMountains.InfiniteRunnerEngine
 				gameObject.GetComponent<RigidbodyInterface> ().Velocity = Vector3.zero;
 				this.gameObject.GetComponent<Animator> ().SetBool ("explode", true);
 				if (explosion != null){
-					int sfxInt = SoundManager.PlaySound (explosion);
+					SoundManager.PlaySound (explosion);
 				}
 			}
 

@@ -9,7 +9,7 @@ namespace MoreMountains.InfiniteRunnerEngine{
 		public AudioClip sound;
 		// Use this for initialization
 		void Start () {
-			int sfxInt = EazyTools.SoundManager.SoundManager.PlayMusic (sound, 0.7f,loop:false,persistent:true);
+			EazyTools.SoundManager.SoundManager.PlayMusic (sound, 0.7f,loop:false,persistent:true);
 		}
 		
 		// Update is called once per frame

@@ -40,9 +40,8 @@ namespace MoreMountains.InfiniteRunnerEngine
 			// The default min and max are equal, giving a fixed force of (1,1) unless changed.
 			Vector3 forceAmount = new Vector3 (Random.Range (minX, maxX), Random.Range (minY, maxY), 0);
 			go.transform.position = new Vector3(gameObject.transform.position.x + offsetX,gameObject.transform.position.y + offsetY,0);
-			Vector3 missleDirection = forceAmount;
 			RigidbodyInterface rb = go.GetComponent<RigidbodyInterface> ();
-			rb.AddForce (missleDirection);
+			rb.AddForce (forceAmount);
 		}
 		public void stopFiring(){
 			// Throws if called before Start has created the coroutine.

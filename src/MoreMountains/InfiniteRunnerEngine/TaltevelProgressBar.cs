@@ -25,9 +25,8 @@ namespace MoreMountains.InfiniteRunnerEngine
 		}
 		protected virtual void OnTriggerEnter2D(Collider2D other)
 		{
-			bool tru = true;
 			if (other.CompareTag ("GoodBomb")) {
-				if (fire == tru && ! fireEnabled) {
+				if (fire && ! fireEnabled) {
 					fireEnabled = true;
 					firePrefab.SetActive (true);
 				}

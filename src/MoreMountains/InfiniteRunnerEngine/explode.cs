@@ -37,7 +37,7 @@ namespace MoreMountains.InfiniteRunnerEngine{
 			if((other.CompareTag("Player")) ||(other.CompareTag("Mafia")) )
 			{
 				if (explosion != null){
-					int sfxInt = SoundManager.PlaySound (explosion);
+					SoundManager.PlaySound (explosion);
 				}
 				animator.SetBool ("explode",true);
 				isExploding = true;
@@ -56,7 +56,7 @@ namespace MoreMountains.InfiniteRunnerEngine{
 				isExploding = true;
 				animator.SetBool ("explode",true);
 				if (explosion != null){
-					int sfxInt = SoundManager.PlaySound (explosion);
+					SoundManager.PlaySound (explosion);
 				}
 			}
 		}
