@@ -21,9 +21,9 @@ public class GoodBombStatus : MonoBehaviour
 	{
 		if (other.CompareTag ("BadBomb") || other.CompareTag ("Mafia") || other.gameObject.layer == 8) {
 
-			Animator badBombAnimator = gameObject.GetComponent<Animator> ();
-			badBombAnimator.speed = 5f;
-			badBombAnimator.SetBool ("explode", true);
+			Animator animator = gameObject.GetComponent<Animator> ();
+			animator.speed = 5f;
+			animator.SetBool ("explode", true);
 			if(explosion)
 			{
 				EazyTools.SoundManager.SoundManager.PlaySound(explosion);

@@ -72,7 +72,7 @@ namespace MoreMountains.InfiniteRunnerEngine
 				unlimitedDoubleJumps = true;
 			}
 			coin = challenges.Find (x => x.challengeTypeID == 2);
-			intUI ();
+			initUI ();
 			GameObject callback = GameObject.Find ("CallBackManager");
 			if (callback) {
 				cbm = callback.GetComponent<callBackManager> ();
@@ -91,7 +91,7 @@ namespace MoreMountains.InfiniteRunnerEngine
 			setCurrentFrame = true;
 		}
 
-		void intUI(){
+		void initUI(){
 			// The double-jump challenge is visible but is never counted toward completion.
 			countChallenges = challenges.Count (x => x.visibleChallange == 1 && x.challengeTypeID != 11);
 			GUIManager.Instance.LevelText.text = countChallengesCompleted.ToString() + " of "+countChallenges.ToString()+ " challenges completed";
@@ -123,7 +123,7 @@ namespace MoreMountains.InfiniteRunnerEngine
 
 			if (challenge.visibleChallange == 0) {
 			//invisible punishment that should not generate score but should decrement the right challenge
-				punishmentAmount(challenge);
+				applyPunishment(challenge);
 			}else{
 				
 				//add one to the challenge score, this is the only UI element that adds to the score, these are the
@@ -203,23 +203,23 @@ namespace MoreMountains.InfiniteRunnerEngine
 			
 
 		// Punishment changes the score of a corresponding score of the challenge, if the score is negative it will report 0
-		void punishmentAmount(Challenges challenge){
-			Challenges temp2;
-			int tempamt;
+		void applyPunishment(Challenges challenge){
+			Challenges related;
+			int newScore;
 
-			temp2 = challenges.Find (x => x.challengeTypeID == challenge.challengeTypeIDRelated);
+			related = challenges.Find (x => x.challengeTypeID == challenge.challengeTypeIDRelated);
 
 			if (challenge.punishmentAdd == 0) {
-				tempamt = temp2.score - challenge.punishmentAmount;
+				newScore = related.score - challenge.punishmentAmount;
 			} else if (challenge.punishmentAdd == 1) {
-				tempamt = temp2.score + challenge.punishmentAmount;
+				newScore = related.score + challenge.punishmentAmount;
 			} else {
-				tempamt = 0;
+				newScore = 0;
 			}
-			if (tempamt <= 0) {
-				temp2.score = 0;
+			if (newScore <= 0) {
+				related.score = 0;
 			} else {
-				temp2.score = tempamt;
+				related.score = newScore;
 			}
 		}
 

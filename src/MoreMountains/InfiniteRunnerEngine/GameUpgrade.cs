@@ -19,10 +19,10 @@ namespace MoreMountains.InfiniteRunnerEngine
 		void Start () {
 			//initialize the test - drop the table update the GameSettings to version 1
 			if (test) {
-				string countQuery = "UPDATE GameSettings SET version = 1";
-				dbManager.Execute (countQuery);
-				countQuery = "DROP TABLE Ads";
-				dbManager.Execute (countQuery);
+				string resetQuery = "UPDATE GameSettings SET version = 1";
+				dbManager.Execute (resetQuery);
+				resetQuery = "DROP TABLE Ads";
+				dbManager.Execute (resetQuery);
 
 			}
 
@@ -47,8 +47,8 @@ namespace MoreMountains.InfiniteRunnerEngine
 			// Reads the row loaded before the upgrade, which still holds version 1 after it, so
 			// the interval update applies only when the data loaded was already at version 2.
 			if (gameSettings[0].version == 2) {
-				string tableBuild = "UPDATE Ads SET adInterval = ?";
-				dbManager.Execute (tableBuild, adInt);
+				string intervalUpdate = "UPDATE Ads SET adInterval = ?";
+				dbManager.Execute (intervalUpdate, adInt);
 				Debug.Log ("force interval update");
 				
 			}

@@ -35,8 +35,8 @@ namespace MoreMountains.InfiniteRunnerEngine {
 			cm.NotificationWindow ("We have lost them!", 1f, iconPolice);
 			LevelManager.Instance.AddSpeed(10);
 			cm.NotificationWindow ("Now lets get to the safe house!", 1f, iconVespaGuy);
-			foreach (GameObject sca in gos){
-				sca.SetActive(false);
+			foreach (GameObject go in gos){
+				go.SetActive(false);
 			}
 		}
 		public void pauseMovement(float time)

@@ -21,7 +21,7 @@ namespace MoreMountains.InfiniteRunnerEngine{
 			if(other.CompareTag("Player"))
 			{
 				if(delay > 0f){
-					coroutine = waitSpeed(); 
+					coroutine = waitToToggle(); 
 					StartCoroutine(coroutine);
 				}else{
 					Toggle();
@@ -31,7 +31,7 @@ namespace MoreMountains.InfiniteRunnerEngine{
 		/// <summary>
 		/// The loop re-applies the same value every delay seconds until the object is destroyed.
 		/// </summary>
-		private IEnumerator waitSpeed()
+		private IEnumerator waitToToggle()
 		{
 			while(true)
 			{

@@ -10,7 +10,7 @@ namespace MoreMountains.InfiniteRunnerEngine
 	
 		public GameObject progessbar;
 		private ChallengeManager cm;
-		private float intScale;
+		private float initialScale;
 		private double progressBarIncrement;
 		public bool fire;
 		public GameObject firePrefab;
@@ -21,7 +21,7 @@ namespace MoreMountains.InfiniteRunnerEngine
 	
 		// Use this for initialization
 		void Start () {
-			intScale = progessbar.transform.localScale.x;
+			initialScale = progessbar.transform.localScale.x;
 		}
 		protected virtual void OnTriggerEnter2D(Collider2D other)
 		{
@@ -35,7 +35,7 @@ namespace MoreMountains.InfiniteRunnerEngine
 				}
 					
 				cm = LevelManager.Instance.CurrentPlayableCharacters[0].GetComponent<ChallengeManager>();
-				progressBarIncrement = System.Math.Round(intScale / cm.hitPoints.amountToCollect, 1);
+				progressBarIncrement = System.Math.Round(initialScale / cm.hitPoints.amountToCollect, 1);
 				if (GameManager.Instance.Status == GameManager.GameStatus.GameInProgress && lastHitName != other.name && cm.hitPoints.score < cm.hitPoints.amountToCollect) {
 					cm.hitPoints.score = cm.hitPoints.score + 1;
 					cm.hitPointsCollisionPointsCheck ();

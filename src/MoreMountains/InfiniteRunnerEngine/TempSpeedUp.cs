@@ -20,10 +20,10 @@ namespace MoreMountains.InfiniteRunnerEngine{
 				if(sm.currentFrame == 0){
 					sm.setAnimation(1);
 				}
-				GameObject m = GameObject.FindGameObjectWithTag("Police");
+				GameObject police = GameObject.FindGameObjectWithTag("Police");
 				// The police may be absent, hence the null check.
-				if (m != null) {
-					m.GetComponent<MovePoliceLogic> ().pauseMovement (2f);
+				if (police != null) {
+					police.GetComponent<MovePoliceLogic> ().pauseMovement (2f);
 				} 
 				LevelManager.Instance.TemporarilyMultiplySpeed(speedUpAmount, speedUpDuration);
 				Destroy (this.gameObject);

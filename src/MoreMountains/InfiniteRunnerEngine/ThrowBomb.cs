@@ -38,13 +38,13 @@ namespace MoreMountains.InfiniteRunnerEngine
 			bombsThrown += 1;
 			GameObject bomb = Instantiate(bombPrefab);
 			bomb.name = bomb.name + "_" + bombsThrown;
-			RigidbodyInterface rb1;
+			RigidbodyInterface rb;
 			Vector3 vect = new Vector3(UnityEngine.Random.Range(minX, maxX), UnityEngine.Random.Range(minY, maxY), 0f);
 			
 			bomb.transform.position = new Vector3(gameObject.transform.position.x - 0.5f, gameObject.transform.position.y + 3.2f, 0f);
 			
-			rb1 = bomb.GetComponent<RigidbodyInterface>();
-			rb1.AddForce(vect);
+			rb = bomb.GetComponent<RigidbodyInterface>();
+			rb.AddForce(vect);
 			bomb.GetComponent<Rigidbody2D>().AddTorque(UnityEngine.Random.Range(minTorque, maxTorque));
 		}
 	

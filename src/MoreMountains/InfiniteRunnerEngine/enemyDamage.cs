@@ -12,7 +12,7 @@ namespace MoreMountains.InfiniteRunnerEngine{
 		/// <summary>
 		/// The bar's starting width, captured once so each hit removes an equal share.
 		/// </summary>
-		float intScale = 0f;
+		float initialScale = 0f;
 		public Spawner bombSpawner;
 		public GameObject fire;
 		public float fireScale;
@@ -20,7 +20,7 @@ namespace MoreMountains.InfiniteRunnerEngine{
 		float progressBarIncrement;
 		// Use this for initialization
 		void Start () {
-			intScale = progessbar.transform.localScale.x;
+			initialScale = progessbar.transform.localScale.x;
 		}
 		protected virtual void OnTriggerEnter2D(Collider2D other)
 		{
@@ -33,7 +33,7 @@ namespace MoreMountains.InfiniteRunnerEngine{
 				if (e.isExploding) { 
 					cm = LevelManager.Instance.CurrentPlayableCharacters [0].GetComponent<ChallengeManager> ();
 					// Example: a scale of 1 with 4 hit points gives 0.25 per hit.
-					progressBarIncrement = (intScale) / (cm.hitPoints.amountToCollect);
+					progressBarIncrement = (initialScale) / (cm.hitPoints.amountToCollect);
 					if (GameManager.Instance.Status == GameManager.GameStatus.GameInProgress 
 						&& lastHitName != other.name 
 						&& cm.hitPoints.score < cm.hitPoints.amountToCollect) { 

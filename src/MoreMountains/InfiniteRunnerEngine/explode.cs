@@ -28,7 +28,7 @@ namespace MoreMountains.InfiniteRunnerEngine{
 				// Float Random.Range includes both ends, so the fuse runs from minTime to maxTime
 				// seconds.
 				randomTime = Random.Range (minTime, maxTime);
-				coroutine = waitSpeed (randomTime); 
+				coroutine = fuse (randomTime); 
 				StartCoroutine(coroutine);
 			}
 		}
@@ -46,7 +46,7 @@ namespace MoreMountains.InfiniteRunnerEngine{
 				}
 			}
 		}
-		private IEnumerator waitSpeed(float waitTime)
+		private IEnumerator fuse(float waitTime)
 		{
 			// Explodes once, unless the bomb has already exploded.
 			while(true)

@@ -20,8 +20,8 @@ namespace MoreMountains.InfiniteRunnerEngine{
 			go.name = "missle_"+misslesLauched;
 			go.transform.position = new Vector3(this.gameObject.transform.position.x - 0.5f, this.gameObject.transform.position.y + 2f,0f);
 			// Force up and to the right, giving an arcing shot.
-			Vector3 newVelocity = new Vector3 (50f, 55f, 0f);
-			go.GetComponent<RigidbodyInterface> ().AddForce (newVelocity);
+			Vector3 force = new Vector3 (50f, 55f, 0f);
+			go.GetComponent<RigidbodyInterface> ().AddForce (force);
 		}
 		// Update is called once per frame
 		void Update () {

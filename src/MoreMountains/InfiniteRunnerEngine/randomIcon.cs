@@ -9,9 +9,9 @@ namespace MoreMountains.InfiniteRunnerEngine{
 		void Start () {
 			// Integer Random.Range excludes Count, so the index is always valid; an empty list
 			// makes it throw.
-			int count = Random.Range (0, icon.Count);
+			int index = Random.Range (0, icon.Count);
 			sr = this.gameObject.GetComponent<SpriteRenderer> ();
-			sr.sprite = icon[count];
+			sr.sprite = icon[index];
 		}
 		// Update is called once per frame
 		void Update () {
